@@ -4,7 +4,6 @@
 //2) Code assumes that the player transform is passed into it
 using System;
 using UnityEngine;
-using UnityEngine.Advertisements;
 using UnityEngine.UI;
 
 /// <summary>
