@@ -267,8 +267,8 @@ namespace MustDash
             Transform hud = Make.Ui("HUD", canvas).transform;
             player.countText = Make.Text("Time", Make.Ui("Timer", hud).transform, "00:00");
             player.symbol = Make.Text("CoinSymbol", hud, "$");
-            player.curCoinsTxt = Make.Text("Coins", hud, "0");
-            player.curGemsCol = Make.Text("Gems", hud, "0");
+            player.curCoinsTxt = Make.Text("CoinsCollected", hud, "0");
+            player.curGemsCol = Make.Text("GemsCollected", hud, "0");
             player.envTypeTxt = Make.Text("Environment", hud, "");
             player.curEnvLvl = Make.Text("Level", hud, "");
             player.ForestCheck = Make.Text("ForestCheck", hud, "");

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using MustDash;
@@ -16,19 +17,22 @@ namespace MustDash.Tests
     {
         protected readonly StringWriter output = new StringWriter();
         protected readonly Host host;
+        static Dictionary<FieldInfo, object> firstValues;
         readonly string folder = Path.Combine(Path.GetTempPath(), "mustdash-tests", Guid.NewGuid().ToString("N"));
 
         protected GameTest()
         {
-            foreach (Type t in typeof(PlayerMove_TORRILIN).Assembly.GetTypes())
+            if (firstValues == null)
             {
-                if (t.ContainsGenericParameters)
-                    continue;
-                foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
-                    if (!f.IsLiteral && !f.IsInitOnly)
-                        f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
-                t.TypeInitializer?.Invoke(null, null);
+                firstValues = new Dictionary<FieldInfo, object>();
+                foreach (Type t in typeof(PlayerMove_TORRILIN).Assembly.GetTypes())
+                    if (!t.ContainsGenericParameters)
+                        foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+                            if (!f.IsLiteral && !f.IsInitOnly)
+                                firstValues[f] = f.GetValue(null) is Array a ? a.Clone() : f.GetValue(null);
             }
+            foreach (KeyValuePair<FieldInfo, object> first in firstValues)
+                first.Key.SetValue(null, first.Value is Array a ? a.Clone() : first.Value);
             Application.persistentDataPath = folder;
             UnityEngine.Random.InitState(7);
             host = new Host(output);
@@ -51,6 +55,14 @@ namespace MustDash.Tests
         {
             SceneManager.LoadScene(2);
             Run("wait 0.1");
+        }
+
+        // Lets the run go on, a second at a time, until something with that tag is there.
+        protected void WaitFor(string tag)
+        {
+            for (int i = 0; i < 30 && GameObject.FindGameObjectWithTag(tag) == null; i++)
+                Run("wait 1");
+            Assert.NotNull(GameObject.FindGameObjectWithTag(tag));
         }
 
         protected static T Script<T>(string name) where T : Component => GameObject.Find(name).GetComponent<T>();

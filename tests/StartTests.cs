@@ -1,4 +1,7 @@
+using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 namespace MustDash.Tests
@@ -18,6 +21,23 @@ namespace MustDash.Tests
 
             Assert.Null(GameObject.Find("SplashScreen"));
             Assert.NotNull(GameObject.Find("LoadingBar"));
+        }
+
+        [Fact]
+        public void Loading_bar_follows_the_load_of_the_game_scene_which_then_opens()
+        {
+            SceneManager.LoadScene(1);
+            Run("wait 0.55");
+            var widths = new List<float>();
+            while (GameObject.Find("Bar") is GameObject bar && widths.Count < 30)
+            {
+                widths.Add(bar.transform.localScale.x);
+                Run("wait 0.02");
+            }
+
+            Assert.Contains(widths, w => w > 0.3f && w < 0.9f);
+            Assert.Equal(widths.OrderBy(w => w), widths);
+            Assert.NotNull(GameObject.Find("Player"));
         }
     }
 }
