@@ -88,6 +88,20 @@ namespace MustDash.Tests
             Assert.False(UI_Missions_AT.mission2Complete);
         }
 
+        [Fact]
+        public void Exploring_counts_the_environment_the_run_starts_in()
+        {
+            FloorGenerator_TORRILIN.trackExploration = true;
+            OpenGame();
+            FloorGenerator_TORRILIN generator = Script<FloorGenerator_TORRILIN>("FloorGenerator");
+
+            for (int turn = 0; turn < 3; turn++)
+                generator.SetEnvColR();
+            Run("click Play", "fall");
+
+            Assert.Equal(1, UI_Missions_AT.timesExplored);
+        }
+
         [Theory]
         [InlineData(UI_Missions_AT.mission.reward.coins, 500, 0)]
         [InlineData(UI_Missions_AT.mission.reward.gems, 0, 5)]

@@ -108,7 +108,6 @@ public class FloorGenerator_TORRILIN : MonoBehaviour {
         platformWidth = 30;
         Time.timeScale = 1;
         PlatformDestroyPoint = GameObject.Find("PlatformDestroyPoint");
-        firstSpawn();
 
         if (trackExploration)
         {
@@ -117,6 +116,7 @@ public class FloorGenerator_TORRILIN : MonoBehaviour {
             timesRunThroughEach[2] = 0;
             timesRunThroughEach[3] = 0;
         }
+        firstSpawn();
     }
     /// <summary>
     /// load env value
