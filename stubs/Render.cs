@@ -27,7 +27,6 @@ namespace UnityEngine
         }
 
         public void SetFloat(string propertyName, float value) => floats[propertyName] = value;
-        public float GetFloat(string propertyName) => floats.TryGetValue(propertyName, out float v) ? v : 0f;
         public void SetTexture(string propertyName, Texture value) => textures[propertyName] = value;
         public Texture GetTexture(string propertyName) => textures.TryGetValue(propertyName, out Texture t) ? t : null;
     }
@@ -61,7 +60,6 @@ namespace UnityEngine
 
     public class AnimationState
     {
-        public string name { get; internal set; }
         public float speed = 1f;
     }
 
@@ -75,7 +73,7 @@ namespace UnityEngine
             get
             {
                 if (!states.TryGetValue(name, out AnimationState state))
-                    states[name] = state = new AnimationState { name = name };
+                    states[name] = state = new AnimationState();
                 return state;
             }
         }
