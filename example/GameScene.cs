@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -126,24 +127,23 @@ namespace MustDash
             Make.Renderer(gem, new Material("Gem"));
             GameObject pickUp = PickUp();
 
-            Func<string, string, GameObject> tile = (name, tag) => Tile(name, tag, coin, coinOver, gem, pickUp);
-            generator.ForestTiles = new[] { tile("ForestTile1", "ForestTile"), tile("ForestTile2", "ForestTile"), tile("ForestTile3", "ForestTile") };
-            generator.SnowTiles = new[] { tile("SnowTile1", "SnowTile"), tile("SnowTile2", "SnowTile"), tile("SnowTile3", "SnowTile") };
-            generator.BeachTiles = new[] { tile("BeachTile1", "BeachTile"), tile("BeachTile2", "BeachTile"), tile("BeachTile3", "BeachTile") };
-            generator.MountainTiles = new GameObject[9];
-            for (int i = 0; i < 9; i++)
-                generator.MountainTiles[i] = tile("MountainTile" + (i + 1), "MountainTile");
-            generator.StartingFloors = new[] { tile("ForestStart", "ForestTile"), tile("SnowStart", "SnowTile"), tile("MountainStart", "MountainTile"), tile("BeachStart", "BeachTile") };
+            Func<string, string, GameObject> tile = (name, env) => Tile(name, env + "Tile", coin, coinOver, gem, pickUp);
+            Func<string, int, GameObject[]> tiles = (env, count) => Enumerable.Range(1, count).Select(i => tile(env + "Tile" + i, env)).ToArray();
+            generator.ForestTiles = tiles("Forest", 3);
+            generator.SnowTiles = tiles("Snow", 3);
+            generator.BeachTiles = tiles("Beach", 3);
+            generator.MountainTiles = tiles("Mountain", 9);
+            // Starting floors, obstacles and split paths go in the order Grass, Snow, Mountain, Sand.
+            string[] floorOrder = { "Forest", "Snow", "Mountain", "Beach" };
+            generator.StartingFloors = Array.ConvertAll(floorOrder, env => tile(env + "Start", env));
 
-            // Four of each environment, in the order Grass, Snow, Mountain, Sand; in each, the
-            // obstacle kinds that FloorScript_TORRILIN spawns: cube, tube, duck and long.
+            // Four of each environment; in each, the kinds that FloorScript_TORRILIN spawns: cube, tube, duck and long.
             Texture[] obstacleTextures = Textures("Obstacle");
-            string[] obstacleOrder = { "Forest", "Snow", "Mountain", "Beach" };
             string[] kinds = { "Cube", "Tube", "Duck", "Long" };
             generator.ObstacleModels = new GameObject[16];
             for (int i = 0; i < 16; i++)
-                generator.ObstacleModels[i] = Obstacle(obstacleOrder[i / 4] + kinds[i % 4], i % 4, obstacleTextures);
-            generator.splitPathsTile = Array.ConvertAll(obstacleOrder, e => SplitPath(e + "SplitPath"));
+                generator.ObstacleModels[i] = Obstacle(floorOrder[i / 4] + kinds[i % 4], i % 4, obstacleTextures);
+            generator.splitPathsTile = Array.ConvertAll(floorOrder, e => SplitPath(e + "SplitPath"));
         }
 
         static GameObject Coin(string name, Material[] materials)
