@@ -51,11 +51,9 @@ namespace MustDash
         }
 
         // A blank placeholder for art.
-        public static Renderer Renderer(GameObject go, Material material)
+        public static void Renderer(GameObject go, Material material)
         {
-            Renderer renderer = go.AddComponent<Renderer>();
-            renderer.material = material;
-            return renderer;
+            go.AddComponent<Renderer>().material = material;
         }
 
         public static T Art<T>(string name) where T : UnityEngine.Object, new()

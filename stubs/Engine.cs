@@ -154,9 +154,10 @@ namespace UnityEngine
             map[source] = clone;
             foreach (Component c in source.components)
             {
-                Component copy = c is Transform ? clone.transform : (Component)Activator.CreateInstance(c.GetType());
+                Component copy = clone.transform;
                 if (!(c is Transform))
                 {
+                    copy = (Component)Activator.CreateInstance(c.GetType());
                     clone.Attach(copy);
                     if (copy is MonoBehaviour mb)
                         behaviours.Add(mb);

@@ -3,6 +3,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -120,30 +121,14 @@ namespace UnityEngine
             return default;
         }
 
-        public static GameObject Find(string name)
-        {
-            foreach (GameObject go in Engine.SceneObjects())
-                if (go.name == name && go.activeInHierarchy)
-                    return go;
-            return null;
-        }
+        // The scene's active objects, in creation order: all that Find and the tag look-ups see.
+        internal static IEnumerable<GameObject> ActiveInScene() => Engine.SceneObjects().Where(go => go.activeInHierarchy);
 
-        public static GameObject FindGameObjectWithTag(string tag)
-        {
-            foreach (GameObject go in Engine.SceneObjects())
-                if (go.tag == tag && go.activeInHierarchy)
-                    return go;
-            return null;
-        }
+        public static GameObject Find(string name) => ActiveInScene().FirstOrDefault(go => go.name == name);
 
-        public static GameObject[] FindGameObjectsWithTag(string tag)
-        {
-            var found = new List<GameObject>();
-            foreach (GameObject go in Engine.SceneObjects())
-                if (go.tag == tag && go.activeInHierarchy)
-                    found.Add(go);
-            return found.ToArray();
-        }
+        public static GameObject FindGameObjectWithTag(string tag) => ActiveInScene().FirstOrDefault(go => go.tag == tag);
+
+        public static GameObject[] FindGameObjectsWithTag(string tag) => ActiveInScene().Where(go => go.tag == tag).ToArray();
     }
 
     public class Component : Object

@@ -77,8 +77,8 @@ namespace UnityEngine
         {
             get
             {
-                foreach (GameObject go in Engine.SceneObjects())
-                    if (go.tag == "MainCamera" && go.activeInHierarchy && go.GetComponent<Camera>() is Camera c && c.enabled)
+                foreach (GameObject go in GameObject.ActiveInScene())
+                    if (go.tag == "MainCamera" && go.GetComponent<Camera>() is Camera c && c.enabled)
                         return c;
                 return null;
             }
