@@ -18,10 +18,12 @@ namespace MustDash
             Transform canvas = Make.Ui("Canvas", null).transform;
             Transform menu = Make.Ui("Menu", canvas).transform;
 
-            // The controls come first, so that the player reads the stored sensitivity.
+            // The controls come first, so that the player reads the stored sensitivity, and the
+            // floor generator next, so that the player reads the environment and the stored levels.
             UI_TiltSettings_AT controls = Controls(menu);
+            FloorGenerator_TORRILIN generator = Make.Object("FloorGenerator", null, new Vector3(150f, 0f, 0f), "FloorGenerator").AddComponent<FloorGenerator_TORRILIN>();
             PlayerMove_TORRILIN player = Player();
-            FloorGenerator(player, envObjects);
+            FloorGenerator(generator, player, envObjects);
 
             PwrUp_magnetScript_AT magnet = Make.Object("Magnet", null, player.transform.position).AddComponent<PwrUp_magnetScript_AT>();
             magnet.isMagnet = true;
@@ -109,9 +111,8 @@ namespace MustDash
 
         // ---- The floor generator and its prefabs ----
 
-        static void FloorGenerator(PlayerMove_TORRILIN player, Transform envObjects)
+        static void FloorGenerator(FloorGenerator_TORRILIN generator, PlayerMove_TORRILIN player, Transform envObjects)
         {
-            FloorGenerator_TORRILIN generator = Make.Object("FloorGenerator", null, new Vector3(150f, 0f, 0f), "FloorGenerator").AddComponent<FloorGenerator_TORRILIN>();
             generator.Player = player.transform;
             generator.GenerationPoint = player.transform.Find("GenerationPoint");
             generator.PlatformDestroyPoint = player.PlatformDes;
@@ -135,7 +136,7 @@ namespace MustDash
             generator.MountainTiles = tiles("Mountain", 9);
             // Starting floors, obstacles and split paths go in the order Grass, Snow, Mountain, Sand.
             string[] floorOrder = { "Forest", "Snow", "Mountain", "Beach" };
-            generator.StartingFloors = Array.ConvertAll(floorOrder, env => tile(env + "Start", env));
+            generator.StartingFloors = Array.ConvertAll(floorOrder, env => Floor(env + "Start", env + "Tile"));
 
             // Four of each environment; in each, the kinds that FloorScript_TORRILIN spawns: cube, tube, duck and long.
             Texture[] obstacleTextures = Textures("Obstacle");
@@ -169,8 +170,8 @@ namespace MustDash
             return pickUp;
         }
 
-        // A tile: its floor with three lanes, and scenery beside it.
-        static GameObject Tile(string name, string tag, GameObject coin, GameObject coinOver, GameObject gem, GameObject pickUp)
+        // A plain floor, as the run starts on.
+        static GameObject Floor(string name, string tag)
         {
             GameObject tile = Engine.Prefab(name);
             tile.tag = tag;
@@ -178,6 +179,14 @@ namespace MustDash
             Make.Renderer(floor, new Material("Ground"));
             floor.AddComponent<BoxCollider>().size = new Vector3(12f, 1f, 30f);
             floor.AddComponent<Env_ColourSelect_AT>();
+            return tile;
+        }
+
+        // A tile: its floor with three lanes, and scenery beside it.
+        static GameObject Tile(string name, string tag, GameObject coin, GameObject coinOver, GameObject gem, GameObject pickUp)
+        {
+            GameObject tile = Floor(name, tag);
+            GameObject floor = tile.transform.Find("Floor").gameObject;
             FloorScript_TORRILIN script = floor.AddComponent<FloorScript_TORRILIN>();
             script.teleportArray = new Transform[3];
             for (int lane = 0; lane < 3; lane++)
@@ -290,7 +299,7 @@ namespace MustDash
             script.endCycle = 0.5f;
             script.pwrUpActive = 10f;
             player.pwrUI = power;
-            player.pw = script;
+            // player.pw stays unset, as its guard allows: a split path then pauses the power-up, and the exit resumes it.
         }
 
         static void Results(Transform canvas, PlayerMove_TORRILIN player, PwrUp_magnetScript_AT magnet)

@@ -299,12 +299,7 @@ namespace UnityEngine
             Time.Advance(seconds);
             Input.BeginFrame();
 
-            foreach (MonoBehaviour mb in behaviours.ToArray())
-                if (!mb.started && Runs(mb))
-                {
-                    mb.started = true;
-                    Call(mb, "Start");
-                }
+            StartNew();
             foreach (string phase in new[] { "FixedUpdate", "Update" })
                 foreach (MonoBehaviour mb in behaviours.ToArray())
                     if (mb.started && Runs(mb))
@@ -354,6 +349,16 @@ namespace UnityEngine
             Input.EndFrame();
         }
 
+        static void StartNew()
+        {
+            foreach (MonoBehaviour mb in behaviours.ToArray())
+                if (!mb.started && Runs(mb))
+                {
+                    mb.started = true;
+                    Call(mb, "Start");
+                }
+        }
+
         static bool Runs(MonoBehaviour mb) => mb.alive && mb.enabled && mb.awoken && mb.gameObject.inScene && mb.gameObject.activeInHierarchy;
 
         static void Forget()
@@ -390,6 +395,8 @@ namespace UnityEngine
             foreach (GameObject go in objects.ToArray())
                 if (go.transform.parent == null && go.inScene)
                     WakeTree(go);
+            // Every Start of the new scene runs before any input reaches it.
+            StartNew();
         }
 
         // ---- Calling scripts by name ----

@@ -11,7 +11,7 @@ namespace MustDash.Tests
         {
             OpenGame();
 
-            Run("click SandHard", "click RockNorm");
+            Run("click SandHard", "click RockNorm", "click SnowHard", "click GrassNorm");
 
             Assert.Equal("Hard", TextOf("SandLabel"));
             Assert.Equal("Norm", TextOf("RockLabel"));
@@ -22,14 +22,17 @@ namespace MustDash.Tests
             Assert.Equal(3, FloorGenerator_TORRILIN.SandLevel);
             Assert.Equal(2, FloorGenerator_TORRILIN.MountLevel);
 
+            // The game launched anew.
             LevelSelect_AT_DL_CL.sandStatus = 0;
             LevelSelect_AT_DL_CL.mountStatus = 0;
+            FloorGenerator_TORRILIN.SandLevel = FloorGenerator_TORRILIN.MountLevel = FloorGenerator_TORRILIN.SnowLevel = FloorGenerator_TORRILIN.GrassLevel = 1;
             OpenGame();
             Run("wait 0.5");
 
             Assert.Equal(2, LevelSelect_AT_DL_CL.sandStatus);
             Assert.Equal(1, LevelSelect_AT_DL_CL.mountStatus);
-            Assert.Equal(0, LevelSelect_AT_DL_CL.snowStatus);
+            string[] keys = { "mountLvl", "sandLvl", "grassLvl", "snowLvl" };
+            Assert.Equal(PlayerPrefs.GetInt(keys[(int)FloorGenerator_TORRILIN.curEnv], 1).ToString(), TextOf("Level"));
         }
 
         [Fact]

@@ -26,6 +26,8 @@ namespace MustDash.Tests
             Assert.True(Player.transform.position.x > 120f);
             WaitFor("Coins");
             WaitFor("enemy");
+            float runUpEnd = GameObject.Find("floorPiece_First").transform.position.x + 15f;
+            Assert.All(GameObject.FindGameObjectsWithTag("enemy"), e => Assert.True(e.transform.position.x > runUpEnd));
             Transform tile = GameObject.Find("floorPiece_3").transform;
             Assert.Same(Generator.textures[(int)FloorGenerator_TORRILIN.curEnv], tile.Find("Floor").GetComponent<Renderer>().material.GetTexture("_MainTex"));
             Assert.True(tile.position.x > 150f);
@@ -95,6 +97,7 @@ namespace MustDash.Tests
         public void Power_up_spins_slows_when_pressed_is_used_on_the_next_press_and_ends_with_its_time()
         {
             OpenGame();
+            FloorGenerator_TORRILIN.pwrSpawnCount = 0;
             Run("click Play");
             WaitFor("PickUp");
             Run("hit PickUp");
@@ -126,7 +129,7 @@ namespace MustDash.Tests
             Run("click Play");
             WaitFor("enemy");
             WaitFor("Coins");
-            UI_powerUpScript_AT power = Player.pw;
+            UI_powerUpScript_AT power = Player.pwrUI.GetComponent<UI_powerUpScript_AT>();
             power.curActive = kind;
             GameObject tash = PlayerMove_TORRILIN.activeTash;
             Vector3 scale = tash.transform.localScale;
@@ -170,13 +173,23 @@ namespace MustDash.Tests
         {
             foreach (string level in new[] { "mountLvl", "sandLvl", "grassLvl", "snowLvl" })
                 PlayerPrefs.SetInt(level, 2);
+            // A pass counted in an earlier run of this session.
+            PlayerMove_TORRILIN.forMedRun = 1;
             OpenGame();
+            FloorGenerator_TORRILIN.pwrSpawnCount = 0;
             Run("click Play");
+            WaitFor("PickUp");
             WaitFor("SplitPath");
             Env before = FloorGenerator_TORRILIN.curEnv;
             Env after = before == Env.Mountain ? Env.Snow : before - 1;
+            // Slow motion in use as the path is entered.
+            Run("hit PickUp", "wait 3");
+            UI_powerUpScript_AT power = Player.pwrUI.GetComponent<UI_powerUpScript_AT>();
+            power.curActive = UI_powerUpScript_AT.PowerUps.SlowMo;
+            Run("click PowerUpButton");
 
             Run("hit SplitPath", "hit LeftTurnTrigger");
+            Assert.Equal(64f, PlayerMove_TORRILIN.moveSpeed);
             Assert.Equal(after, FloorGenerator_TORRILIN.curEnv);
             Run("wait 2.6");
             Assert.Equal(0f, (GameObject.FindGameObjectWithTag("LW5").transform.position - Player.transform.position).magnitude, 2);
@@ -188,6 +201,7 @@ namespace MustDash.Tests
             Assert.Equal(1, PlayerMove_TORRILIN.snoMedRun + PlayerMove_TORRILIN.forMedRun + PlayerMove_TORRILIN.mouMedRun + PlayerMove_TORRILIN.beaMedRun);
             Assert.Equal(after.ToString(), TextOf("Environment"));
             Run("wait 2");
+            Assert.Equal(32f, PlayerMove_TORRILIN.moveSpeed);
             GameObject[] bonus = GameObject.FindGameObjectsWithTag("Coins").Where(c => c.name == "coin_bonus").ToArray();
             Assert.NotEmpty(bonus);
             Assert.All(bonus, c => Assert.True(c.transform.position.z > Player.transform.position.z));
@@ -199,6 +213,10 @@ namespace MustDash.Tests
             string[] tileTags = { "MountainTile", "BeachTile", "ForestTile", "SnowTile" };
             Assert.Empty(GameObject.FindGameObjectsWithTag(tileTags[(int)before]));
             Assert.NotEmpty(GameObject.FindGameObjectsWithTag(tileTags[(int)after]));
+            Run("wait 9.5");
+            Assert.False(power.gameObject.activeSelf);
+            Assert.False(UI_powerUpScript_AT.isCurPowerUp);
+            Assert.Equal(64f, PlayerMove_TORRILIN.moveSpeed);
         }
 
         [Fact]
@@ -281,13 +299,15 @@ namespace MustDash.Tests
             Run("click Play", "wait 1", "fall");
             PlayerMove_TORRILIN first = Player;
 
-            Run("click Replay", "wait 0.02");
+            Run("click Replay");
             Assert.True(first == null);
+            Assert.Null(GameObject.Find("Results"));
+            Assert.Equal(FloorGenerator_TORRILIN.curEnv.ToString(), TextOf("Environment"));
             Assert.False(LevelSelect_AT_DL_CL.gameBegan);
             Assert.NotNull(GameObject.Find("Menu"));
             Assert.Equal(1f, Time.timeScale);
 
-            Run("click Play", "wait 1", "fall", "click Home", "wait 0.02");
+            Run("click Play", "wait 1", "fall", "click Home");
             Assert.False(LevelSelect_AT_DL_CL.gameBegan);
             Assert.False(Player.gameOver);
             Assert.Equal(1f, Time.timeScale);

@@ -12,10 +12,10 @@ namespace MustDash.Tests
         public void Splash_shows_the_tap_button_after_six_seconds_and_a_tap_loads_the_loading_screen()
         {
             host.Start();
-            Run("wait 5.8");
-            Assert.False(GameObject.Find("SplashScreen").GetComponent<SplashScreen_DL>().TapButton.activeSelf);
             Run("click TapButton");
             Assert.NotNull(GameObject.Find("SplashScreen"));
+            Run("wait 5.8");
+            Assert.False(GameObject.Find("SplashScreen").GetComponent<SplashScreen_DL>().TapButton.activeSelf);
 
             Run("wait 0.3", "click TapButton");
 

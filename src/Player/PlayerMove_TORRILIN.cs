@@ -178,6 +178,8 @@ public class PlayerMove_TORRILIN : MonoBehaviour
 		ChangeHats();
 		functionHasCalled = false;
 		sloUsed = 0;
+		snoMedRun = forMedRun = mouMedRun = beaMedRun = 0;
+		snoHardRun = forHardRun = mouHardRun = beaHardRun = 0;
 
 
 		PlayerAnimation = PlayerModel.GetComponent<Animation>();
