@@ -61,12 +61,15 @@ namespace MustDash.Tests
             Run("click Claim3");
             Assert.Equal("2000", TextOf("TotalCoins"));
 
+            // The first slot held a hard mission; the new missions' targets are all in the easy range.
+            Script<UI_Missions_AT>("Missions").missions[0].setMissionDifficulty(UI_Missions_AT.mission.missionDifficulty.hard);
             Run("click Reroll");
 
             Assert.Null(GameObject.Find("Reroll"));
             Assert.False(Script<Button>("Claim1").interactable);
             Assert.False(UI_Missions_AT.mission1Claimed);
             Assert.DoesNotContain("X", TextOf("Mission1"));
+            Assert.Equal("Reward: 500 Coins", TextOf("Reward1"));
             Assert.NotEqual(UI_Missions_AT.globalMissions[0].missionObjective, UI_Missions_AT.globalMissions[1].missionObjective);
         }
 

@@ -84,6 +84,10 @@ namespace MustDash.Tests
             WaitFor("Duck_end");
 
             Run("hit Coins", "hit Gems", "hit Jump_end", "hit Duck_end", "swipe down", "hit Duck_end");
+            // Ducking again soon after: the first slide, stopped at Duck_end, does not end the second.
+            Run("wait 0.4", "swipe down", "wait 0.5");
+            Assert.Equal(0.6f, Player.GetComponent<BoxCollider>().size.y);
+            Run("wait 0.4");
 
             Assert.Equal(FloorGenerator_TORRILIN.coinWorth, Player.curCoins);
             Assert.Equal(FloorGenerator_TORRILIN.coinWorth.ToString(), TextOf("CoinsCollected"));

@@ -36,6 +36,7 @@ public class PlayerMove_TORRILIN : MonoBehaviour
 	public float jumpHeight;
 	private bool isJumping;
 	private bool isDucking;
+	private IEnumerator slideRoutine;
 
 	public Color[] playerCols;
 
@@ -518,7 +519,7 @@ public class PlayerMove_TORRILIN : MonoBehaviour
 						isDucking = true;
 						PlayerAnimation["Armature|Slide"].speed = 2f;
 						PlayerAnimation.Play("Armature|Slide");
-						StartCoroutine(slide());
+						StartCoroutine(slideRoutine = slide());
 						
 					}
 
@@ -737,7 +738,7 @@ public class PlayerMove_TORRILIN : MonoBehaviour
 			{
 				
 				isDucking = false;
-				StopCoroutine(slide());
+				StopCoroutine(slideRoutine);
 				gameObject.GetComponent<BoxCollider>().size = new Vector3(1, 1, 1);
 				timesDucked++;
 			}

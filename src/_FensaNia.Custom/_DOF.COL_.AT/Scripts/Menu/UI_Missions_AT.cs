@@ -407,6 +407,7 @@ public class UI_Missions_AT : MonoBehaviour
     {
         for(int k = 0; k < missions.Length; k++)
         {
+            missions[k].setMissionDifficulty(mission.missionDifficulty.easy);
             switch(missions[k].missionObjective)
             {
                 case mission.missionType.collectCoins:
