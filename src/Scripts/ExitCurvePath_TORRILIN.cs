@@ -54,9 +54,9 @@ public class ExitCurvePath_TORRILIN : MonoBehaviour {
                     Invoke("turnOn", 1.5f);
                 }
                 FloorGenerator_TORRILIN.isLeft = false;
-                PlayerMove_TORRILIN.playerDir = (PlayerMove_TORRILIN.compass)(int)PlayerMove_TORRILIN.playerDir + 1;
+                PlayerMove_TORRILIN.playerDir = PlayerMove_TORRILIN.playerDir + 1;
 
-                if ((int)PlayerMove_TORRILIN.playerDir > 3)
+                if (PlayerMove_TORRILIN.playerDir > PlayerMove_TORRILIN.compass.West)
                 {
                     PlayerMove_TORRILIN.playerDir = PlayerMove_TORRILIN.compass.North;
                 }
@@ -68,9 +68,9 @@ public class ExitCurvePath_TORRILIN : MonoBehaviour {
                     Invoke("turnOn", 1.5f);
                 }
                 FloorGenerator_TORRILIN.isLeft = true;
-                PlayerMove_TORRILIN.playerDir = (PlayerMove_TORRILIN.compass)(int)PlayerMove_TORRILIN.playerDir - 1;
+                PlayerMove_TORRILIN.playerDir = PlayerMove_TORRILIN.playerDir - 1;
 
-                if ((int)PlayerMove_TORRILIN.playerDir < 0)
+                if (PlayerMove_TORRILIN.playerDir < PlayerMove_TORRILIN.compass.North)
                 {
                     PlayerMove_TORRILIN.playerDir = PlayerMove_TORRILIN.compass.West;
                 }

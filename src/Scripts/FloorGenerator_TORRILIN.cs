@@ -300,7 +300,7 @@ public class FloorGenerator_TORRILIN : MonoBehaviour {
                 Quaternion ang = Player.transform.localRotation;
                 Quaternion newRotq = Quaternion.Euler(ang.x, ang.y + 270, ang.z); //rotations should follow based off of train rotation
                 transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z + platformWidth * 5.68f); //player always has position updated during start
-                GameObject floor = Instantiate(floorFirst, transform.position, newRotq) as GameObject;
+                GameObject floor = Instantiate(floorFirst, transform.position, newRotq);
                 floor.transform.parent = parent.transform;
                 floor.name = ("floorPiece_" + count);
             }
@@ -308,7 +308,7 @@ public class FloorGenerator_TORRILIN : MonoBehaviour {
             { 
                 Quaternion ang = Player.transform.localRotation; //rotations should follow based off of train rotation
                 transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z + platformWidth);
-                GameObject floor = Instantiate(Floor, transform.position, ang) as GameObject;
+                GameObject floor = Instantiate(Floor, transform.position, ang);
                 floor.transform.parent = parent.transform;
                 floor.name = ("floorPiece_" + count);
             }
@@ -319,7 +319,7 @@ public class FloorGenerator_TORRILIN : MonoBehaviour {
             {
                 Quaternion ang = Player.transform.localRotation;
                 transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z + platformWidth);
-                GameObject splitPath = Instantiate(splitPathsTile[0], transform.position + (new Vector3(0f,0.7f,0f)), ang) as GameObject;
+                GameObject splitPath = Instantiate(splitPathsTile[0], transform.position + (new Vector3(0f,0.7f,0f)), ang);
                 splitPath.transform.parent = parent.transform;
                 splitPath.name = "floorPiece_Turn" + count;
             }
@@ -327,7 +327,7 @@ public class FloorGenerator_TORRILIN : MonoBehaviour {
             {
                 Quaternion ang = Player.transform.localRotation;
                 transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z + platformWidth);
-                GameObject splitPath = Instantiate(splitPathsTile[1], transform.position + (new Vector3(0f, 0.7f, 0f)), ang) as GameObject;
+                GameObject splitPath = Instantiate(splitPathsTile[1], transform.position + (new Vector3(0f, 0.7f, 0f)), ang);
                 splitPath.transform.parent = parent.transform;
                 splitPath.name = "floorPiece_Turn" + count;
             }
@@ -335,7 +335,7 @@ public class FloorGenerator_TORRILIN : MonoBehaviour {
             {
                 Quaternion ang = Player.transform.localRotation;
                 transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z + platformWidth);
-                GameObject splitPath = Instantiate(splitPathsTile[2], transform.position, ang) as GameObject;
+                GameObject splitPath = Instantiate(splitPathsTile[2], transform.position, ang);
                 splitPath.transform.parent = parent.transform;
                 splitPath.name = "floorPiece_Turn" + count;
             }
@@ -343,7 +343,7 @@ public class FloorGenerator_TORRILIN : MonoBehaviour {
             {
                 Quaternion ang = Player.transform.localRotation;
                 transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z + platformWidth);
-                GameObject splitPath = Instantiate(splitPathsTile[3], transform.position + (new Vector3(0f, 0.7f, 0f)), ang) as GameObject;
+                GameObject splitPath = Instantiate(splitPathsTile[3], transform.position + (new Vector3(0f, 0.7f, 0f)), ang);
                 splitPath.transform.parent = parent.transform;
                 splitPath.name = "floorPiece_Turn" + count;
             }
@@ -427,7 +427,7 @@ public class FloorGenerator_TORRILIN : MonoBehaviour {
                     Quaternion ang = Player.transform.localRotation;
                     Quaternion newRotq = Quaternion.Euler(ang.x, ang.y, ang.z); //rotations should follow based off of train rotation
                     transform.position = new Vector3(transform.position.x + platformWidth *5f, transform.position.y, transform.position.z); //player always has position updated during start
-                    GameObject floor = Instantiate(floorFirst, transform.position, newRotq) as GameObject;
+                    GameObject floor = Instantiate(floorFirst, transform.position, newRotq);
                     floor.transform.parent = parent.transform;
                     floor.name = ("floorPiece_" + count);
                 }
@@ -436,7 +436,7 @@ public class FloorGenerator_TORRILIN : MonoBehaviour {
                     Quaternion ang = Player.transform.localRotation; //rotations should follow based off of train rotation
                     Quaternion newRotq = Quaternion.Euler(ang.x, ang.y, ang.z); //rotations should follow based off of train rotation
                     transform.position = new Vector3(transform.position.x + (platformWidth - 1), transform.position.y, transform.position.z); //player always has position updated during start
-                    GameObject floor = Instantiate(floorFirst, transform.position, newRotq) as GameObject;
+                    GameObject floor = Instantiate(floorFirst, transform.position, newRotq);
                     floor.transform.parent = parent.transform;
                     floor.name = ("floorPiece_" + count);
                     firstRun = true;
@@ -447,7 +447,7 @@ public class FloorGenerator_TORRILIN : MonoBehaviour {
                 Quaternion ang = Player.transform.localRotation; //rotations should follow based off of train rotation
                 transform.position = new Vector3(transform.position.x + platformWidth, transform.position.y, transform.position.z);
 
-                GameObject floor = Instantiate(Floor, transform.position, ang) as GameObject;  //instantiate tiles preserving the rotations
+                GameObject floor = Instantiate(Floor, transform.position, ang);  //instantiate tiles preserving the rotations
                 floor.transform.parent = parent.transform; //set parent
                 floor.name = ("floorPiece_" + count); //set file name to floorPiece_#
 
@@ -459,27 +459,27 @@ public class FloorGenerator_TORRILIN : MonoBehaviour {
             transform.position = new Vector3(transform.position.x + platformWidth, transform.position.y, transform.position.z);
             if(curEnv == FloorGenerator_TORRILIN.Environments.Grass)
             {
-                GameObject splitPath = Instantiate(splitPathsTile[0], transform.position + (new Vector3(0f, 0.7f, 0f)), ang) as GameObject;
+                GameObject splitPath = Instantiate(splitPathsTile[0], transform.position + (new Vector3(0f, 0.7f, 0f)), ang);
                 ;
                 splitPath.transform.parent = parent.transform;
                 splitPath.name = "floorPiece_Turn" + count;
             }
             else if(curEnv == FloorGenerator_TORRILIN.Environments.Snow)
             {
-                GameObject splitPath = Instantiate(splitPathsTile[1], transform.position + (new Vector3(0f, 0.7f, 0f)), ang) as GameObject;
+                GameObject splitPath = Instantiate(splitPathsTile[1], transform.position + (new Vector3(0f, 0.7f, 0f)), ang);
                 ;
                 splitPath.transform.parent = parent.transform;
                 splitPath.name = "floorPiece_Turn" + count;
             }
             else if (curEnv == FloorGenerator_TORRILIN.Environments.Mountain)
             {
-                GameObject splitPath = Instantiate(splitPathsTile[2], transform.position, ang) as GameObject; ;
+                GameObject splitPath = Instantiate(splitPathsTile[2], transform.position, ang); ;
                 splitPath.transform.parent = parent.transform;
                 splitPath.name = "floorPiece_Turn" + count;
             }
             else if (curEnv == FloorGenerator_TORRILIN.Environments.Sand)
             {
-                GameObject splitPath = Instantiate(splitPathsTile[3], transform.position + (new Vector3(0f, 0.7f, 0f)), ang) as GameObject;
+                GameObject splitPath = Instantiate(splitPathsTile[3], transform.position + (new Vector3(0f, 0.7f, 0f)), ang);
                 ;
                 splitPath.transform.parent = parent.transform;
             }
@@ -555,7 +555,7 @@ public class FloorGenerator_TORRILIN : MonoBehaviour {
                 Quaternion ang = Player.transform.localRotation;
                 Quaternion newRotq = Quaternion.Euler(ang.x, ang.y + 180, ang.z); //rotations should follow based off of train rotation
                 transform.position = new Vector3(transform.position.x - platformWidth * 5f, transform.position.y, transform.position.z); //player always has position updated during start
-                GameObject floor = Instantiate(floorFirst, transform.position, newRotq) as GameObject;
+                GameObject floor = Instantiate(floorFirst, transform.position, newRotq);
                 floor.transform.parent = parent.transform;
                 floor.name = ("floorPiece_" + count);
             }
@@ -563,7 +563,7 @@ public class FloorGenerator_TORRILIN : MonoBehaviour {
             {
                 Quaternion ang = Player.transform.localRotation; //rotations should follow based off of train rotation
                 transform.position = new Vector3(transform.position.x - platformWidth, transform.position.y, transform.position.z);
-                GameObject floor = Instantiate(Floor, transform.position, ang) as GameObject;
+                GameObject floor = Instantiate(Floor, transform.position, ang);
                 floor.transform.parent = parent.transform;
                 floor.name = ("floorPiece_" + count);
             }
@@ -574,27 +574,27 @@ public class FloorGenerator_TORRILIN : MonoBehaviour {
             transform.position = new Vector3(transform.position.x - platformWidth, transform.position.y, transform.position.z);
             if (curEnv == FloorGenerator_TORRILIN.Environments.Grass)
             {
-                GameObject splitPath = Instantiate(splitPathsTile[0], transform.position + (new Vector3(0f, 0.7f, 0f)), ang) as GameObject;
+                GameObject splitPath = Instantiate(splitPathsTile[0], transform.position + (new Vector3(0f, 0.7f, 0f)), ang);
                 ;
                 splitPath.transform.parent = parent.transform;
                 splitPath.name = "floorPiece_Turn" + count;
             }
             else if (curEnv == FloorGenerator_TORRILIN.Environments.Snow)
             {
-                GameObject splitPath = Instantiate(splitPathsTile[1], transform.position + (new Vector3(0f, 0.7f, 0f)), ang) as GameObject;
+                GameObject splitPath = Instantiate(splitPathsTile[1], transform.position + (new Vector3(0f, 0.7f, 0f)), ang);
                 ;
                 splitPath.transform.parent = parent.transform;
                 splitPath.name = "floorPiece_Turn" + count;
             }
             else if (curEnv == FloorGenerator_TORRILIN.Environments.Mountain)
             {
-                GameObject splitPath = Instantiate(splitPathsTile[2], transform.position, ang) as GameObject; ;
+                GameObject splitPath = Instantiate(splitPathsTile[2], transform.position, ang); ;
                 splitPath.transform.parent = parent.transform;
                 splitPath.name = "floorPiece_Turn" + count;
             }
             else if (curEnv == FloorGenerator_TORRILIN.Environments.Sand)
             {
-                GameObject splitPath = Instantiate(splitPathsTile[3], transform.position + (new Vector3(0f, 0.7f, 0f)), ang) as GameObject;
+                GameObject splitPath = Instantiate(splitPathsTile[3], transform.position + (new Vector3(0f, 0.7f, 0f)), ang);
                 ;
                 splitPath.transform.parent = parent.transform;
             }
@@ -669,7 +669,7 @@ public class FloorGenerator_TORRILIN : MonoBehaviour {
                 Quaternion ang = Player.transform.localRotation;
                 Quaternion newRotq = Quaternion.Euler(ang.x, ang.y - 270, ang.z); //rotations should follow based off of train rotation
                 transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z - platformWidth * 5.63f); //player always has position updated during start
-                GameObject floor = Instantiate(floorFirst, transform.position, newRotq) as GameObject;
+                GameObject floor = Instantiate(floorFirst, transform.position, newRotq);
                 floor.transform.parent = parent.transform;
                 floor.name = ("floorPiece_" + count);
             }
@@ -677,7 +677,7 @@ public class FloorGenerator_TORRILIN : MonoBehaviour {
             {
                 Quaternion ang = Player.transform.localRotation; //rotations should follow based off of train rotation
                 transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z - platformWidth);
-                GameObject floor = Instantiate(Floor, transform.position, ang) as GameObject;
+                GameObject floor = Instantiate(Floor, transform.position, ang);
                 floor.transform.parent = parent.transform;
                 floor.name = ("floorPiece_" + count);
             }
@@ -688,27 +688,27 @@ public class FloorGenerator_TORRILIN : MonoBehaviour {
             transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z - platformWidth);
             if (curEnv == FloorGenerator_TORRILIN.Environments.Grass)
             {
-                GameObject splitPath = Instantiate(splitPathsTile[0], transform.position + (new Vector3(0f, 0.7f, 0f)), ang) as GameObject;
+                GameObject splitPath = Instantiate(splitPathsTile[0], transform.position + (new Vector3(0f, 0.7f, 0f)), ang);
                 ;
                 splitPath.transform.parent = parent.transform;
                 splitPath.name = "floorPiece_Turn" + count;
             }
             else if (curEnv == FloorGenerator_TORRILIN.Environments.Snow)
             {
-                GameObject splitPath = Instantiate(splitPathsTile[1], transform.position + (new Vector3(0f, 0.7f, 0f)), ang) as GameObject;
+                GameObject splitPath = Instantiate(splitPathsTile[1], transform.position + (new Vector3(0f, 0.7f, 0f)), ang);
                 ;
                 splitPath.transform.parent = parent.transform;
                 splitPath.name = "floorPiece_Turn" + count;
             }
             else if (curEnv == FloorGenerator_TORRILIN.Environments.Mountain)
             {
-                GameObject splitPath = Instantiate(splitPathsTile[2], transform.position, ang) as GameObject; ;
+                GameObject splitPath = Instantiate(splitPathsTile[2], transform.position, ang); ;
                 splitPath.transform.parent = parent.transform;
                 splitPath.name = "floorPiece_Turn" + count;
             }
             else if (curEnv == FloorGenerator_TORRILIN.Environments.Sand)
             {
-                GameObject splitPath = Instantiate(splitPathsTile[3], transform.position + (new Vector3(0f, 0.7f, 0f)), ang) as GameObject;
+                GameObject splitPath = Instantiate(splitPathsTile[3], transform.position + (new Vector3(0f, 0.7f, 0f)), ang);
                 ;
                 splitPath.transform.parent = parent.transform;
             }
@@ -750,31 +750,31 @@ public class FloorGenerator_TORRILIN : MonoBehaviour {
             floorFirst = StartingFloors[3];
             timesRunThroughEach[1] = 1;
         }
-        GameObject floor = Instantiate(floorFirst, transform.position - new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
+        GameObject floor = Instantiate(floorFirst, transform.position - new Vector3(0, 0, 0), Quaternion.identity);
         floor.transform.parent = parent.transform;
         floor.name = "floorPiece_First";
 
-        floor = Instantiate(floorFirst, transform.position - new Vector3(30, 0, 0), Quaternion.identity) as GameObject;
+        floor = Instantiate(floorFirst, transform.position - new Vector3(30, 0, 0), Quaternion.identity);
         floor.transform.parent = parent.transform;
         floor.name = "floorPiece_second";
 
-        floor = Instantiate(floorFirst, transform.position - new Vector3(60, 0, 0), Quaternion.identity) as GameObject;
+        floor = Instantiate(floorFirst, transform.position - new Vector3(60, 0, 0), Quaternion.identity);
         floor.transform.parent = parent.transform;
         floor.name = "floorPiece_third";
 
-        floor = Instantiate(floorFirst, transform.position - new Vector3(90, 0, 0), Quaternion.identity) as GameObject;
+        floor = Instantiate(floorFirst, transform.position - new Vector3(90, 0, 0), Quaternion.identity);
         floor.transform.parent = parent.transform;
         floor.name = "floorPiece_fourth";
 
-        floor = Instantiate(floorFirst, transform.position - new Vector3(120, 0, 0), Quaternion.identity) as GameObject;
+        floor = Instantiate(floorFirst, transform.position - new Vector3(120, 0, 0), Quaternion.identity);
         floor.transform.parent = parent.transform;
         floor.name = "floorPiece_fifth";
 
-        floor = Instantiate(floorFirst, transform.position - new Vector3(150, 0, 0), Quaternion.identity) as GameObject;
+        floor = Instantiate(floorFirst, transform.position - new Vector3(150, 0, 0), Quaternion.identity);
         floor.transform.parent = parent.transform;
         floor.name = "floorPiece_six";
 
-        floor = Instantiate(floorFirst, transform.position - new Vector3(180, 0, 0), Quaternion.identity) as GameObject;
+        floor = Instantiate(floorFirst, transform.position - new Vector3(180, 0, 0), Quaternion.identity);
         floor.transform.parent = parent.transform;
         floor.name = "floorPiece_seventh";
 

@@ -219,14 +219,14 @@ public class FloorScript_TORRILIN : MonoBehaviour
 			int z5 = UnityEngine.Random.Range (0,100);
 			if(z3 <99 && FloorGenerator_TORRILIN.CoinSpawnCount == 0)
 			{
-				GameObject Coin = (GameObject)Instantiate(coinPrefab,teleportArray[y].position,Quaternion.identity);
+				GameObject Coin = Instantiate(coinPrefab,teleportArray[y].position,Quaternion.identity);
 				Coin.transform.parent = gameObject.transform;
 				Coin.transform.localRotation = Quaternion.Euler(0,-90f,0);
 				FloorGenerator_TORRILIN.CoinSpawnCount = 4;
 			}		
 			if(z4 <99 && FloorGenerator_TORRILIN.gemSpawnCount == 0)
 			{
-				GameObject Coin = (GameObject)Instantiate(gemPrefab,teleportArray[y].position,Quaternion.identity);
+				GameObject Coin = Instantiate(gemPrefab,teleportArray[y].position,Quaternion.identity);
 				Coin.transform.parent = gameObject.transform;
 				FloorGenerator_TORRILIN.gemSpawnCount = UnityEngine.Random.Range(11,30);
 			}
@@ -237,7 +237,7 @@ public class FloorScript_TORRILIN : MonoBehaviour
 				{
 					temp = 0;
 				}
-				GameObject CoinPwr = (GameObject)Instantiate(pwrUpPrefab,teleportArray[temp].position,Quaternion.Euler(0,120,0));
+				GameObject CoinPwr = Instantiate(pwrUpPrefab,teleportArray[temp].position,Quaternion.Euler(0,120,0));
 				CoinPwr.transform.parent = gameObject.transform;
 				FloorGenerator_TORRILIN.pwrSpawnCount = UnityEngine.Random.Range(14,35);
 			}
@@ -255,7 +255,7 @@ public class FloorScript_TORRILIN : MonoBehaviour
 					int random3 = UnityEngine.Random.Range(0,100);
 					if(random3 <50)
 					{
-						GameObject Coin2 = (GameObject)Instantiate(coinPrefabOver,teleportArray[y].position,Quaternion.identity);
+						GameObject Coin2 = Instantiate(coinPrefabOver,teleportArray[y].position,Quaternion.identity);
 						Coin2.transform.parent = gameObject.transform;
 						Coin2.transform.localRotation = Quaternion.Euler(0,-90f,0);
 						FloorGenerator_TORRILIN.CoinSpawnCount = 4;
@@ -279,7 +279,7 @@ public class FloorScript_TORRILIN : MonoBehaviour
 								coin = 2;
 							}
 						}
-						GameObject Coin2 = (GameObject)Instantiate(coinPrefab,teleportArray[coin].position,Quaternion.identity);
+						GameObject Coin2 = Instantiate(coinPrefab,teleportArray[coin].position,Quaternion.identity);
 						Coin2.transform.parent = gameObject.transform;
 						Coin2.name = "coin_side";
 						Coin2.transform.localRotation = Quaternion.Euler(0,-90f,0);
@@ -309,7 +309,7 @@ public class FloorScript_TORRILIN : MonoBehaviour
 							coin = 2;
 						}
 					}
-					GameObject Coin2 = (GameObject)Instantiate(coinPrefab,teleportArray[coin].position,Quaternion.identity);
+					GameObject Coin2 = Instantiate(coinPrefab,teleportArray[coin].position,Quaternion.identity);
 					Coin2.transform.parent = gameObject.transform;
 					Coin2.name = "coin_side";
 					Coin2.transform.localRotation = Quaternion.Euler(0,-90f,0);
@@ -325,7 +325,7 @@ public class FloorScript_TORRILIN : MonoBehaviour
 				num = 2;
 			}
 
-			GameObject go = (GameObject)Instantiate (prefab[num], teleportArray [y].position, Quaternion.identity);
+			GameObject go = Instantiate (prefab[num], teleportArray [y].position, Quaternion.identity);
 			go.transform.parent = gameObject.transform;
 			go.name = "envObstacle";
 			// alter each environment
@@ -412,7 +412,7 @@ public class FloorScript_TORRILIN : MonoBehaviour
 			if(FloorGenerator_TORRILIN.gemSpawnBonusCount == 0)
 	        {
 	           int x5 = UnityEngine.Random.Range (0,3);
-	           GameObject Coin2 = (GameObject)Instantiate(gemPrefab,teleportArray[x5].position,Quaternion.identity);
+	           GameObject Coin2 = Instantiate(gemPrefab,teleportArray[x5].position,Quaternion.identity);
 	           Coin2.transform.parent = gameObject.transform;
 	           FloorGenerator_TORRILIN.gemSpawnBonusCount = FloorGenerator_TORRILIN.gemSpawnStart;
 	        }
@@ -426,12 +426,12 @@ public class FloorScript_TORRILIN : MonoBehaviour
 	           		if(p1 >2) p1 = 0;
 	           	}
 	           
-	           GameObject Coin2 = (GameObject)Instantiate(coinPrefab,teleportArray[p1].position,Quaternion.identity);
+	           GameObject Coin2 = Instantiate(coinPrefab,teleportArray[p1].position,Quaternion.identity);
 	           Coin2.transform.parent = gameObject.transform;
 	           Coin2.name = "coin_bonus";
 	           Coin2.transform.localRotation = Quaternion.Euler(0,-90f,0);
 	           
-	           Coin2 = (GameObject)Instantiate(coinPrefab,teleportArray[p2].position,Quaternion.identity);
+	           Coin2 = Instantiate(coinPrefab,teleportArray[p2].position,Quaternion.identity);
 	           Coin2.transform.parent = gameObject.transform;
 	           Coin2.name = "coin_bonus";
 	           Coin2.transform.localRotation = Quaternion.Euler(0,-90f,0);
