@@ -398,9 +398,7 @@ public class PlayerMove_TORRILIN : MonoBehaviour
 
 			if (FloorGenerator_TORRILIN.trackExploration)
 			{
-				int[] timesRunThroughEach = FloorGenerator_TORRILIN.timesRunThroughEach;
-				int timesExplored = Mathf.Min(timesRunThroughEach);
-				UI_Missions_AT.timesExplored = timesExplored;
+				UI_Missions_AT.timesExplored = Mathf.Min(FloorGenerator_TORRILIN.timesRunThroughEach);
 			}
 
 
@@ -560,8 +558,7 @@ public class PlayerMove_TORRILIN : MonoBehaviour
 				{
 				transform.localRotation = transform.localRotation;
 					camTran.position = new Vector3(transformComp.position.x - 20, transformComp.position.y + 8f, camTran.position.z);
-					Vector3 tempRot = transformComp.position;
-					transformComp.position = tempRot;
+					transformComp.position = transformComp.position;
 				}
 
 			if (!UI_TiltSettings_AT.isTouch)
@@ -671,9 +668,7 @@ public class PlayerMove_TORRILIN : MonoBehaviour
 				UI_Missions_AT.timesDuckedObst = timesDucked;
 				if (FloorGenerator_TORRILIN.trackExploration)
 				{
-					int[] timesRunThroughEach = FloorGenerator_TORRILIN.timesRunThroughEach;
-					int timesExplored = Mathf.Min(timesRunThroughEach);
-					UI_Missions_AT.timesExplored = timesExplored;
+					UI_Missions_AT.timesExplored = Mathf.Min(FloorGenerator_TORRILIN.timesRunThroughEach);
 				}
 
 

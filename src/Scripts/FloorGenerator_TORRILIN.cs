@@ -723,8 +723,7 @@ public class FloorGenerator_TORRILIN : MonoBehaviour {
         Quaternion rot = Player.transform.localRotation;//player rot
 
         float xRotVal = platformWidth * (count);
-        var relativeMove = pos + (border * xRotVal); //by multiplying we achieve our straight train track
-        transform.position = relativeMove;
+        transform.position = pos + (border * xRotVal); //by multiplying we achieve our straight train track
         canSpawn = true;
     }
 

@@ -926,8 +926,7 @@ public class UI_Missions_AT : MonoBehaviour
 
     public void loadMissionStats()
     {
-        int k = PlayerPrefs.GetInt("hasSavedStats");
-        if (k == 1)
+        if (PlayerPrefs.GetInt("hasSavedStats") == 1)
         {
 			coinsGoal = PlayerPrefs.GetInt ("CoinsStat");
 			coinsIncVal = 100;

@@ -153,8 +153,7 @@ public class UI_powerUpScript_AT : MonoBehaviour
 	        if (PowerUpActiveTime > 0)
 	        {
 	            PowerUpActiveTime -= Time.deltaTime;
-	            var fill = PowerUpActiveTime/pwrUpActive;
-	            btnImg.fillAmount = fill;
+	            btnImg.fillAmount = PowerUpActiveTime/pwrUpActive;
 	        }
 	        else
 	        {
