@@ -378,7 +378,7 @@ public class UI_Missions_AT : MonoBehaviour
 
     private void Awake()
     {
-        allMissionDescriptions = new string[20]
+        allMissionDescriptions = new string[(int)mission.missionType.totalTypes]
         {
         "Collect a total of X coins",
         "Collect a total of X gems",
@@ -980,7 +980,7 @@ public class UI_Missions_AT : MonoBehaviour
 
     public void increaseValues()
     {
-        for (int k = 0; k < 3; k++)
+        for (int k = 0; k < missions.Length; k++)
         {
             switch (missions[k].missionObjective)
             {
@@ -1186,7 +1186,7 @@ public class UI_Missions_AT : MonoBehaviour
         {
             rerollBtn.gameObject.SetActive(true);
         }
-        for (int k = 0; k < 3; k++)
+        for (int k = 0; k < missions.Length; k++)
         {
             if (missions [k].missionObjective == mission.missionType.explore) 
             {
