@@ -719,11 +719,11 @@ public class FloorGenerator_TORRILIN : MonoBehaviour {
     public void moveSpawner()
     {
         Vector3 pos = new Vector3(Player.transform.localPosition.x, transform.localPosition.y, Player.transform.localPosition.z); //set the position of the player
-        Vector3 border = Player.transform.forward;//direction vector
+        Vector3 direction = Player.transform.forward;//direction vector
         Quaternion rot = Player.transform.localRotation;//player rot
 
-        float xRotVal = platformWidth * (count);
-        transform.position = pos + (border * xRotVal); //by multiplying we achieve our straight train track
+        float distance = platformWidth * (count);
+        transform.position = pos + (direction * distance); //by multiplying we achieve our straight train track
         canSpawn = true;
     }
 

@@ -214,31 +214,31 @@ public class FloorScript_TORRILIN : MonoBehaviour
 
 		if (x >= emptyLaneChance) 
 		{
-			int z3 = UnityEngine.Random.Range (0,100);
-			int z4 = UnityEngine.Random.Range (0,100);
-			int z5 = UnityEngine.Random.Range (0,100);
-			if(z3 <99 && FloorGenerator_TORRILIN.CoinSpawnCount == 0)
+			int coinChance = UnityEngine.Random.Range (0,100);
+			int gemChance = UnityEngine.Random.Range (0,100);
+			int pwrChance = UnityEngine.Random.Range (0,100);
+			if(coinChance <99 && FloorGenerator_TORRILIN.CoinSpawnCount == 0)
 			{
 				GameObject Coin = Instantiate(coinPrefab,teleportArray[y].position,Quaternion.identity);
 				Coin.transform.parent = gameObject.transform;
 				Coin.transform.localRotation = Quaternion.Euler(0,-90f,0);
 				FloorGenerator_TORRILIN.CoinSpawnCount = 4;
 			}		
-			if(z4 <99 && FloorGenerator_TORRILIN.gemSpawnCount == 0)
+			if(gemChance <99 && FloorGenerator_TORRILIN.gemSpawnCount == 0)
 			{
-				GameObject Coin = Instantiate(gemPrefab,teleportArray[y].position,Quaternion.identity);
-				Coin.transform.parent = gameObject.transform;
+				GameObject Gem = Instantiate(gemPrefab,teleportArray[y].position,Quaternion.identity);
+				Gem.transform.parent = gameObject.transform;
 				FloorGenerator_TORRILIN.gemSpawnCount = UnityEngine.Random.Range(11,30);
 			}
-			if(z5 <99 && FloorGenerator_TORRILIN.pwrSpawnCount == 0)
+			if(pwrChance <99 && FloorGenerator_TORRILIN.pwrSpawnCount == 0)
 			{
-				int temp = y+1;
-				if(temp == teleportArray.Length)
+				int pwrLane = y+1;
+				if(pwrLane == teleportArray.Length)
 				{
-					temp = 0;
+					pwrLane = 0;
 				}
-				GameObject CoinPwr = Instantiate(pwrUpPrefab,teleportArray[temp].position,Quaternion.Euler(0,120,0));
-				CoinPwr.transform.parent = gameObject.transform;
+				GameObject PwrUp = Instantiate(pwrUpPrefab,teleportArray[pwrLane].position,Quaternion.Euler(0,120,0));
+				PwrUp.transform.parent = gameObject.transform;
 				FloorGenerator_TORRILIN.pwrSpawnCount = UnityEngine.Random.Range(14,35);
 			}
 		} 
@@ -252,8 +252,8 @@ public class FloorScript_TORRILIN : MonoBehaviour
 				num = 0;
 				if(FloorGenerator_TORRILIN.CoinSpawnCount == 0)
 				{
-					int random3 = UnityEngine.Random.Range(0,100);
-					if(random3 <50)
+					int overChance = UnityEngine.Random.Range(0,100);
+					if(overChance <50)
 					{
 						GameObject Coin2 = Instantiate(coinPrefabOver,teleportArray[y].position,Quaternion.identity);
 						Coin2.transform.parent = gameObject.transform;
@@ -262,8 +262,8 @@ public class FloorScript_TORRILIN : MonoBehaviour
 					}
 					else
 					{
-						int random4 = UnityEngine.Random.Range(0,100);
-						if(random4<50)
+						int sideChance = UnityEngine.Random.Range(0,100);
+						if(sideChance<50)
 						{
 							coin = y +1; // spawn to the right
 							if(coin == teleportArray.Length)
@@ -292,8 +292,8 @@ public class FloorScript_TORRILIN : MonoBehaviour
 				num = 1;
 				if(FloorGenerator_TORRILIN.CoinSpawnCount == 0)
 				{
-					int random5 = UnityEngine.Random.Range(0,100);
-					if(random5 <50)
+					int sideChance = UnityEngine.Random.Range(0,100);
+					if(sideChance <50)
 					{
 						coin = y +1; // spawn to the right
 						if(coin == teleportArray.Length)
@@ -411,9 +411,9 @@ public class FloorScript_TORRILIN : MonoBehaviour
 			FloorGenerator_TORRILIN.coinSpawnBonus--;
 			if(FloorGenerator_TORRILIN.gemSpawnBonusCount == 0)
 	        {
-	           int x5 = UnityEngine.Random.Range (0,3);
-	           GameObject Coin2 = Instantiate(gemPrefab,teleportArray[x5].position,Quaternion.identity);
-	           Coin2.transform.parent = gameObject.transform;
+	           int gemLane = UnityEngine.Random.Range (0,3);
+	           GameObject Gem = Instantiate(gemPrefab,teleportArray[gemLane].position,Quaternion.identity);
+	           Gem.transform.parent = gameObject.transform;
 	           FloorGenerator_TORRILIN.gemSpawnBonusCount = FloorGenerator_TORRILIN.gemSpawnStart;
 	        }
          	else if(FloorGenerator_TORRILIN.coinSpawnBonus <= 0)

@@ -51,7 +51,7 @@ public class Dropdown_MW : MonoBehaviour {
         var mtnLvl = PlayerPrefs.GetInt("mountLvl") - 1;
         var grassLvl = PlayerPrefs.GetInt("grassLvl") - 1;
         var sandLvl = PlayerPrefs.GetInt("sandLvl") - 1;
-        var batLvl = PlayerPrefs.GetInt("snowLvl") - 1;
+        var snowLvl = PlayerPrefs.GetInt("snowLvl") - 1;
         if (mtnLvl == 0)
         {
             curActive = "Easy";
@@ -99,17 +99,17 @@ public class Dropdown_MW : MonoBehaviour {
             LevelSelect_TORRILIN_DL.DropDownChangeSand(this);
         }
 
-        if (batLvl == 0)
+        if (snowLvl == 0)
         {
             curActive = "Easy";
             LevelSelect_TORRILIN_DL.DropDownChangeSnow(this);
         }
-        else if (batLvl == 1)
+        else if (snowLvl == 1)
         {
             curActive = "Norm";
             LevelSelect_TORRILIN_DL.DropDownChangeSnow(this);
         }
-        else if (batLvl == 2)
+        else if (snowLvl == 2)
         {
             curActive = "Hard";
             LevelSelect_TORRILIN_DL.DropDownChangeSnow(this);
