@@ -24,6 +24,8 @@ namespace MustDash.Tests
             Assert.Null(GameObject.Find("Menu"));
             Assert.Equal("00:02", TextOf("Time"));
             Assert.True(Player.transform.position.x > 120f);
+            // The first tile lies a quarter turn from the runner, as each leg's first tile does.
+            Assert.Equal(0f, (GameObject.Find("floorPiece_1").transform.forward - Vector3.forward).magnitude, 4);
             WaitFor("Coins");
             WaitFor("enemy");
             float runUpEnd = GameObject.Find("floorPiece_First").transform.position.x + 15f;

@@ -298,7 +298,7 @@ public class FloorGenerator_TORRILIN : MonoBehaviour {
             if (count == 1)
             {
                 Quaternion ang = Player.transform.localRotation;
-                Quaternion newRotq = Quaternion.Euler(ang.x, ang.y + 270, ang.z); //rotations should follow based off of train rotation
+                Quaternion newRotq = Quaternion.Euler(ang.eulerAngles.x, ang.eulerAngles.y + 270, ang.eulerAngles.z); //rotations should follow based off of train rotation
                 transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z + platformWidth * 5.68f); //player always has position updated during start
                 GameObject floor = Instantiate(floorFirst, transform.position, newRotq);
                 floor.transform.parent = parent.transform;
@@ -425,7 +425,7 @@ public class FloorGenerator_TORRILIN : MonoBehaviour {
                 if (firstRun == true) //this if ensures runinng through movenorth only happens a single time for first spawn
                 {
                     Quaternion ang = Player.transform.localRotation;
-                    Quaternion newRotq = Quaternion.Euler(ang.x, ang.y, ang.z); //rotations should follow based off of train rotation
+                    Quaternion newRotq = Quaternion.Euler(ang.eulerAngles.x, ang.eulerAngles.y + 270, ang.eulerAngles.z); //rotations should follow based off of train rotation
                     transform.position = new Vector3(transform.position.x + platformWidth *5f, transform.position.y, transform.position.z); //player always has position updated during start
                     GameObject floor = Instantiate(floorFirst, transform.position, newRotq);
                     floor.transform.parent = parent.transform;
@@ -434,7 +434,7 @@ public class FloorGenerator_TORRILIN : MonoBehaviour {
                 else
                 {
                     Quaternion ang = Player.transform.localRotation; //rotations should follow based off of train rotation
-                    Quaternion newRotq = Quaternion.Euler(ang.x, ang.y, ang.z); //rotations should follow based off of train rotation
+                    Quaternion newRotq = Quaternion.Euler(ang.eulerAngles.x, ang.eulerAngles.y + 270, ang.eulerAngles.z); //rotations should follow based off of train rotation
                     transform.position = new Vector3(transform.position.x + (platformWidth - 1), transform.position.y, transform.position.z); //player always has position updated during start
                     GameObject floor = Instantiate(floorFirst, transform.position, newRotq);
                     floor.transform.parent = parent.transform;
@@ -553,7 +553,7 @@ public class FloorGenerator_TORRILIN : MonoBehaviour {
             if (count == 1)
             {
                 Quaternion ang = Player.transform.localRotation;
-                Quaternion newRotq = Quaternion.Euler(ang.x, ang.y + 180, ang.z); //rotations should follow based off of train rotation
+                Quaternion newRotq = Quaternion.Euler(ang.eulerAngles.x, ang.eulerAngles.y + 270, ang.eulerAngles.z); //rotations should follow based off of train rotation
                 transform.position = new Vector3(transform.position.x - platformWidth * 5f, transform.position.y, transform.position.z); //player always has position updated during start
                 GameObject floor = Instantiate(floorFirst, transform.position, newRotq);
                 floor.transform.parent = parent.transform;
@@ -667,7 +667,7 @@ public class FloorGenerator_TORRILIN : MonoBehaviour {
             if (count == 1)
             {
                 Quaternion ang = Player.transform.localRotation;
-                Quaternion newRotq = Quaternion.Euler(ang.x, ang.y - 270, ang.z); //rotations should follow based off of train rotation
+                Quaternion newRotq = Quaternion.Euler(ang.eulerAngles.x, ang.eulerAngles.y + 270, ang.eulerAngles.z); //rotations should follow based off of train rotation
                 transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z - platformWidth * 5.63f); //player always has position updated during start
                 GameObject floor = Instantiate(floorFirst, transform.position, newRotq);
                 floor.transform.parent = parent.transform;
