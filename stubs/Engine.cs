@@ -214,6 +214,9 @@ namespace UnityEngine
                 foreach (Transform child in go.transform.children.ToArray())
                     DestroyNow(child.gameObject);
                 go.transform.parent?.children.Remove(go.transform);
+                foreach (Component c in go.components.ToArray())
+                    if (c is MonoBehaviour mb && mb.awoken)
+                        Call(mb, "OnDestroy");
                 foreach (Component c in go.components)
                     c.destroyed = true;
             }

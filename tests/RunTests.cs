@@ -331,10 +331,12 @@ namespace MustDash.Tests
             GameObject tile = GameObject.FindGameObjectWithTag("floor").transform.parent.gameObject;
             GameObject scenery = GameObject.Find("Scenery");
             GameObject enemy = GameObject.FindGameObjectWithTag("enemy");
+            Material floorCopy = GameObject.FindGameObjectWithTag("floor").GetComponent<Renderer>().sharedMaterial;
 
             Run("hit floor PlatformDestroyPoint", "hit Scenery PlatformDestroyPoint", "hit enemy PlatformDestroyPoint");
 
             Assert.True(tile == null);
+            Assert.True(floorCopy == null);
             Assert.True(scenery == null);
             Assert.True(enemy == null);
             WaitFor("Duck_end");

@@ -79,6 +79,13 @@ public class Env_ColourSelect_AT : MonoBehaviour {
         }
 
     }
+
+    // the renderer's own copy of its material, made by reading .material, is not freed with the object
+    void OnDestroy()
+    {
+        if (!isPlayer)
+            Destroy(gameObject.GetComponent<Renderer>().material);
+    }
 	
     void OnCollisionEnter(Collision Other)
     {
