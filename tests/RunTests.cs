@@ -49,6 +49,8 @@ namespace MustDash.Tests
             Assert.Equal(-6f, Player.transform.position.z, 1);
             Run("touch left 0.4");
             Assert.Equal(6f, Player.transform.position.z, 1);
+            // Lifting the finger is a tap: the camera still follows on that frame.
+            Assert.Equal(Player.transform.position.x - 20f, Camera.main.transform.position.x, 2);
 
             Run("swipe up");
             Assert.Equal(0.5f, box.size.y);

@@ -497,7 +497,7 @@ public class PlayerMove_TORRILIN : MonoBehaviour
 
 				if (curSwipe.magnitude < minSwipe)
 				{
-					return;
+					curSwipe = Vector3.zero; // a tap: no swipe, but the rest of the frame still runs
 				}
 
 				curSwipe.Normalize();
