@@ -209,6 +209,21 @@ namespace MustDash.Tests
             Assert.Equal(0f, planet.eulerAngles.z, 2);
             Run("drag Play 300");
             Assert.Equal(0f, planet.eulerAngles.z, 2);
+
+            // A brief tap adds nothing to the next press's hold: a quick move then does not turn it.
+            Engine.UnderPointer = planet.gameObject;
+            Vector3 at = new Vector3(Screen.width / 2f, Screen.height / 2f, 0f);
+            Input.SetMouse(true, at);
+            Run("wait 0.07");
+            Input.SetMouse(false, at);
+            Run("wait 0.1");
+            Input.SetMouse(true, at);
+            Run("wait 0.05");
+            Input.SetMouse(true, at + new Vector3(50f, 0f, 0f));
+            Run("wait 0.02");
+            Assert.Equal(0f, planet.eulerAngles.z, 2);
+            Input.SetMouse(false, at);
+            Run("wait 0.02");
         }
     }
 }

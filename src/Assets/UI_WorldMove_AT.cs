@@ -63,6 +63,10 @@ public class UI_WorldMove_AT : MonoBehaviour {
 			}
 
 		
+		}else if( Input.GetMouseButtonUp (0) ){
+			
+			timer = 0;
+			
 		}
 
 		
