@@ -330,10 +330,11 @@ namespace MustDash.Tests
             OpenGame();
             Run("click Play");
             WaitFor("enemy");
-            GameObject tile = GameObject.FindGameObjectWithTag("floor").transform.parent.gameObject;
+            GameObject floor = GameObject.FindGameObjectWithTag("floor");
+            GameObject tile = floor.transform.parent.gameObject;
             GameObject scenery = GameObject.Find("Scenery");
             GameObject enemy = GameObject.FindGameObjectWithTag("enemy");
-            Material floorCopy = GameObject.FindGameObjectWithTag("floor").GetComponent<Renderer>().sharedMaterial;
+            Material floorCopy = floor.GetComponent<Renderer>().sharedMaterial;
 
             Run("hit floor PlatformDestroyPoint", "hit Scenery PlatformDestroyPoint", "hit enemy PlatformDestroyPoint");
 
